@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class rank2 : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		gameObject.GetComponent<UIButtonSound>().volume = MyDefine.volumn;
+	}
+
+	void OnClick() {
+		// The score is submitted before the board is shown so the board can include it.
+		GameObject.FindGameObjectWithTag("LeaderBoard").GetComponent<Leaderboards>().submitScore2();
+		GameObject.FindGameObjectWithTag("LeaderBoard").GetComponent<Leaderboards>().show2();
+	}
+}
