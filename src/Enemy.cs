@@ -286,8 +286,8 @@ public class Enemy : MonoBehaviour
 				mAnimator.SetFloat("speed", 0.4f);
 				mAnimator.Play(Animator.StringToHash("Base Layer.run"));
 				bFindFirst = false;
-				// The strafe lasts 0.5 to 2 seconds. jumpTimeDelay is then halved, but it is
-				// compared against the absolute theEnemyTime.
+				// The strafe lasts 0.5 to 2 seconds; jumpTimeDelay is then halved, so
+				// findPlayerTime + jumpTimeDelay is its midpoint.
 				jumpTimeDelay = Random.Range(1, 5) * 0.5f;
 				jumpTime = findPlayerTime + jumpTimeDelay;
 				jumpTimeDelay *= 0.5f;
@@ -329,7 +329,7 @@ public class Enemy : MonoBehaviour
 			else
 			{
 				// The enemy turns one way, then the other, while translating, to make a zigzag.
-				if (theEnemyTime < jumpTimeDelay)
+				if (theEnemyTime < findPlayerTime + jumpTimeDelay)
 				{
 					mTransform.Rotate(0, 120 * Time.deltaTime, 0);
 					mTransform.Translate(mTransform.forward * 5 * Time.deltaTime);

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Reads the saved gun type on Awake. Bit 0 is tested, but no action is taken.
+/// Reads the saved gun type on Awake and makes each owned gun active: bit i of gunType for
+/// allWeapons[i], in the order that BuyGuns numbers Gun1 to Gun4.
 /// </summary>
 public class InitWeapons : MonoBehaviour
 {
@@ -11,9 +12,12 @@ public class InitWeapons : MonoBehaviour
 	void Awake ()
 	{
 		gunType = PlayerPrefs.GetInt("gunType", 0);
-		if ((gunType & 1) == 1)
+		for (int i = 0; i < allWeapons.Length; i++)
 		{
-			
+			if ((gunType >> i & 1) == 1)
+			{
+				allWeapons[i].SetActive(true);
+			}
 		}
 		
 	}

@@ -46,6 +46,7 @@ public class MapPanelButtons : MonoBehaviour {
 			if(mapID < 4) {
 				blockIDMap = PlayerPrefs.GetInt("blockIDMap" + mapID, 1);
 				blocksListID = (blockIDMap - 1) / blocksOneTime;
+				ButtonDownUp.blocksListID = blocksListID;
 				ShowBlocksToSelect();
 				// nowLevel must be set here so Play can tell whether a level exists.
 				MyDefine.nowLevel = PlayerPrefs.GetInt ("blockIDMap" + MyDefine.mapID, 1);

@@ -1,0 +1,56 @@
+using UnityEngine;
+using Xunit;
+
+public class WelcomeTests : Play
+{
+	[Fact]
+	public void PlayOpensTheMenuOnTheMapPanel()
+	{
+		Run("click BPlay", "wait 0.5");
+		Assert.Equal("menu", Host.sceneName);
+		Assert.NotNull(Find("MapPanel"));
+		Assert.Null(Find("SettingPanel"));
+		Assert.Equal(0f, Find("MapPanel").transform.localPosition.x);
+		Assert.Equal("FireStrikeUI_26", Child("BMap", "Background").spriteName);
+		Assert.Equal(1, Count("banner shown"));
+	}
+
+	[Fact]
+	public void SettingsOpensTheMenuOnTheSettingPanel()
+	{
+		Run("click BSetting", "wait 0.5");
+		Assert.NotNull(Find("SettingPanel"));
+		Assert.Null(Find("MapPanel"));
+		Assert.Equal("FireStrikeUI_28", Child("BSetting", "Background").spriteName);
+	}
+
+	[Fact]
+	public void MoreShowsTheMoreAppsPageAndComingBackShowsAnInterstitial()
+	{
+		Run("click BMore");
+		Assert.Equal(1, Count("more-apps network: more apps page shown"));
+		Run("click BPlay", "wait 0.5", "click BBack", "wait 0.1");
+		Assert.Equal("Welcome", Host.sceneName);
+		Assert.Equal(0, Count("more-apps network: interstitial shown"));
+		Run("wait 1");
+		Assert.Equal(1, Count("more-apps network: interstitial shown"));
+	}
+
+	[Fact]
+	public void ExitOpensOnePanelAsksForAnAdAndQuits()
+	{
+		Run("click BExit", "click BExit");
+		Assert.Single(Host.Active().FindAll(go => go.name == "ExitPanel(Clone)"));
+		Run("wait 0.5");
+		Assert.Equal(0, Count("interstitial shown"));
+		Run("wait 0.5");
+		Assert.Equal(1, Count("interstitial shown"));
+		Run("click BCancel");
+		Assert.Null(Find("ExitPanel(Clone)"));
+		Run("key Escape", "key Escape");
+		Assert.Single(Host.Active().FindAll(go => go.name == "ExitPanel(Clone)"));
+		Assert.False(Host.quit);
+		Run("click BQuit");
+		Assert.True(Host.quit);
+	}
+}
