@@ -40,12 +40,12 @@ public class MapTests : Play
 	}
 
 	[Fact]
-	public void ASoldierTakesCoverThenChasesAndZigzagsBothWays()
+	public void ASoldierTakesCoverChasesAndZigzagsAndAZombieComesUpClose()
 	{
 		EnterMap(1);
-		bool nearCover = false, nearPlayer = false, left = false, right = false;
+		bool nearCover = false, nearPlayer = false, left = false, right = false, zombieClose = false;
 		float yaw = Find("Enemy1").transform.eulerAngles.y;
-		for (int frame = 0; frame < 30 * 40 && !(left && right); frame++)
+		for (int frame = 0; frame < 30 * 40; frame++)
 		{
 			Host.Step();
 			float now = Find("Enemy1").transform.eulerAngles.y;
@@ -55,8 +55,9 @@ public class MapTests : Play
 			right |= Math.Abs(turn + 4) < 0.01f;
 			foreach (string cover in new[] { "Target1", "Target2", "Target5", "Target6" }) nearCover |= Distance("Enemy1", cover) <= 1.01f;
 			nearPlayer |= Distance("Enemy1", "theTarget") < 9;
+			zombieClose |= Find("Enemy2") != null && Distance("Enemy2", "theTarget") < 2;
 		}
-		Assert.True(nearCover && nearPlayer);
+		Assert.True(nearCover && nearPlayer && zombieClose);
 		Assert.True(left && right);
 	}
 
@@ -137,7 +138,9 @@ public class MapTests : Play
 	{
 		PlayerPrefs.SetInt("money", 3900);
 		EnterMap(4);
-		Run("hit Enemy1 200", "wait 3", "hit Enemy2 200");
+		Run("hit Enemy1 200");
+		Assert.Equal("+100$", Get<UILabel>("l1").text);
+		Run("wait 3", "hit Enemy2 200");
 		Assert.True(MyDefine.isStoped);
 		Assert.Equal(200, PlayerPrefs.GetInt("scoreMapThree", 0));
 		Assert.NotNull(Find("BuyPanel(Clone)"));

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -52,5 +54,15 @@ public class WelcomeTests : Play
 		Assert.False(Host.quit);
 		Run("click BQuit");
 		Assert.True(Host.quit);
+	}
+
+	[Fact]
+	public void TheStartPlaysALevelFromTypedCommandsAndComesBack()
+	{
+		Console.SetIn(new StringReader("click BPlay\nwait 0.5\nclick BMap2\nwait 0.1\nclick 1\nclick BPlay\nwait 4\nhit Enemy1 200\nhit Enemy2 200\nwait 1\nkey Escape\n"));
+		Program.Main();
+		Assert.Contains("scene loaded: ice_world", Host.reports);
+		Assert.Equal(2, PlayerPrefs.GetInt("blockIDMap2", 0));
+		Assert.Equal("Welcome", Host.sceneName);
 	}
 }
