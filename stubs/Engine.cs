@@ -413,11 +413,12 @@ namespace UnityEngine
 			keys.Clear();
 			for (int i = timedDestroys.Count - 1; i >= 0; i--)
 			{
-				KeyValuePair<GameObject, float> d = timedDestroys[i];
-				timedDestroys[i] = new KeyValuePair<GameObject, float>(d.Key, d.Value - Time.deltaTime);
-				if (d.Value - Time.deltaTime <= 0)
+				GameObject go = timedDestroys[i].Key;
+				float left = timedDestroys[i].Value - Time.deltaTime;
+				timedDestroys[i] = new KeyValuePair<GameObject, float>(go, left);
+				if (left <= 0)
 				{
-					destroyQueue.Add(d.Key);
+					destroyQueue.Add(go);
 					timedDestroys.RemoveAt(i);
 				}
 			}
