@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
 using UnityEngine;
@@ -9,7 +10,7 @@ using UnityEngine;
 /// </summary>
 public static class Game
 {
-	public const string Help = "commands: click NAME | key Escape|Menu | slide NAME VALUE | wait SECONDS | hit NAME DAMAGE | send NAME METHOD [ARG] | show | prefs | quit";
+	public const string Help = "commands: click NAME | key Escape|Menu | slide NAME VALUE | wait SECONDS | hit NAME DAMAGE | send NAME METHOD [ARG] | play NAME STATE | show | prefs | quit";
 
 	/// <summary>Runs one command and returns what it has to say.</summary>
 	public static string Run(string line)
@@ -40,6 +41,7 @@ public static class Game
 					else if (w[0] == "slide") go.GetComponent<UISlider>().sliderValue = Number(w[2]);
 					else if (w[0] == "hit") go.SendMessageUpwards("ApplyDamage", Number(w[2]));
 					else if (w[0] == "send") go.SendMessage(w[2], w.Length > 3 ? w[3] : null);
+					else if (w[0] == "play") go.GetComponent<Animator>().Play(w[2]);
 					else return Help;
 					break;
 			}
@@ -72,7 +74,36 @@ public static class Game
 			if (label != null) sb.Append(label.enabled ? " \"" + label.text + "\"" : " (label hidden)");
 			if (sprite != null) sb.Append(sprite.enabled ? " [" + (sprite.spriteName == "" ? "sprite" : sprite.spriteName) + "]" : " (sprite hidden)");
 			if (slider != null) sb.Append(" slider " + slider.sliderValue);
+			Animator animator = go.GetComponent<Animator>();
+			if (animator != null) sb.Append(Pose(go.transform, animator));
+			Behaviour mesh = (Behaviour)go.GetComponent<MeshRenderer>() ?? go.GetComponent<SkinnedMeshRenderer>();
+			if (mesh != null) sb.Append(mesh.enabled ? " (mesh shown)" : " (mesh hidden)");
+			Camera camera = go.GetComponent<Camera>();
+			AudioSource audio = go.GetComponent<AudioSource>();
+			UIButtonSound sound = go.GetComponent<UIButtonSound>();
+			RightControl control = go.GetComponent<RightControl>();
+			if (camera != null) sb.Append(" field of view " + camera.fieldOfView);
+			if (audio != null) sb.Append(" volume " + audio.volume.ToString("0.##"));
+			if (sound != null) sb.Append(" click volume " + sound.volume.ToString("0.##"));
+			if (control != null) sb.Append(" sensitivity " + control.sensitivity.ToString("0.##"));
 		}
+		return sb.ToString();
+	}
+
+	/// <summary>Where an animated object stands on the ground, its facing, its state and its true bools.</summary>
+	static string Pose(Transform t, Animator animator)
+	{
+		Vector3 p = t.position;
+		StringBuilder sb = new StringBuilder(" at (" + p.x.ToString("0.0") + ", " + p.z.ToString("0.0") + ") facing " + Math.Round(t.eulerAngles.y) % 360);
+		string state = animator.state.name;
+		if (state != null) sb.Append(" " + state.Substring("Base Layer.".Length));
+		List<string> bools = new List<string>();
+		foreach (var parameter in animator.parameters)
+		{
+			if (true.Equals(parameter.Value)) bools.Add(parameter.Key);
+		}
+		bools.Sort(string.CompareOrdinal);
+		if (bools.Count > 0) sb.Append(" [" + string.Join(" ", bools) + "]");
 		return sb.ToString();
 	}
 

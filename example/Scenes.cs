@@ -143,7 +143,7 @@ public static class Scenes
 	{
 		Obj("MainCamera", null, typeof(Camera)).tag = "MainCamera";
 		GameObject panel = Obj("Panel", null);
-		GameObject player = Tagged("Player", typeof(RightControl), typeof(InitWeapons));
+		GameObject player = Tagged("Player", typeof(RightControl), typeof(InitWeapons), typeof(PlayerHealth));
 		At(Obj("theTarget", player), 0, 1, 0);
 		At(Obj("theTarget1", player), 0, 1.5f, 0);
 		string[] gunNames = { "M16A2", "W066", "M870", "Barrett" };

@@ -132,12 +132,13 @@ namespace UnityEngine
 	}
 
 	/// <summary>Keeps its parameters and the state last played; there is no state machine, so the
-	/// host sends the animation events. normalizedTime counts seconds in the state.</summary>
+	/// host plays the states and sends the animation events. normalizedTime counts seconds in the
+	/// state.</summary>
 	public class Animator : Behaviour
 	{
 		static Dictionary<int, string> names = new Dictionary<int, string>();
-		Dictionary<string, object> parameters = new Dictionary<string, object>();
-		AnimatorStateInfo state;
+		internal Dictionary<string, object> parameters = new Dictionary<string, object>();
+		internal AnimatorStateInfo state;
 
 		public static int StringToHash(string name)
 		{

@@ -2,22 +2,17 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Stands in for the player's health, which is not part of these scripts.</summary>
-public class DamageTaken : MonoBehaviour
-{
-	public int total;
-
-	void ApplyDamage(int damage)
-	{
-		total += damage;
-	}
-}
-
 public class MapTests : Play
 {
 	static float Distance(string a, string b)
 	{
 		return Vector3.Distance(Find(a).transform.position, Find(b).transform.position);
+	}
+
+	/// <summary>The line that show gives for the named object.</summary>
+	static string Line(string name)
+	{
+		return Array.Find(Run("show").Split('\n'), l => l.TrimStart().StartsWith(name + " "));
 	}
 
 	[Fact]
@@ -82,19 +77,35 @@ public class MapTests : Play
 	{
 		PlayerPrefs.SetInt("blockIDMap1", 10);
 		EnterMap(1);
-		DamageTaken player = Find("Player").AddComponent<DamageTaken>();
 		Run("send Enemy1 SetHitPercentage 100", "send Enemy1 ShootTrue");
-		Assert.True(Get<MeshRenderer>("MuzzleFlash").enabled);
+		Assert.EndsWith("MuzzleFlash (mesh shown)", Line("MuzzleFlash"));
 		Run("wait 0.3");
-		Assert.Equal(16, player.total);
+		Assert.Equal(1, Count("player takes 16 damage"));
 		Assert.False(Get<MeshRenderer>("MuzzleFlash").enabled);
 		Run("send Enemy1 ShootFalse", "wait 0.3", "send Enemy1 SetHitPercentage 0", "send Enemy1 ShootTrue", "wait 0.3");
-		Assert.Equal(16, player.total);
 		Run("wait 3", "send Enemy2 ShootTrue");
-		Assert.Equal(16, player.total);
+		Assert.Single(Host.reports, r => r.StartsWith("player takes"));
 		Find("Enemy2").transform.position = new Vector3(0, 0, 1);
 		Run("send Enemy2 ShootTrue");
-		Assert.Equal(16 + 18, player.total);
+		Assert.Equal(1, Count("player takes 18 damage"));
+	}
+
+	[Fact]
+	public void ShowFollowsASoldierThatInItsStandPhaseFiresOnlyFromAnIdleState()
+	{
+		EnterMap(1);
+		Assert.Matches(@"^Enemy1 at \(-?\d+\.\d, \d+\.\d\) facing \d+ run volume 1$", Line("Enemy1"));
+		// 0 to cover, 1 crouching there, 2 chasing, 3 standing: isReload is on while crouching and standing.
+		int phase = 0;
+		for (int frame = 0; frame < 30 * 60 && phase < 3; frame++)
+		{
+			Host.Step();
+			if (Line("Enemy1").Contains("isReload") != (phase % 2 == 1)) phase++;
+		}
+		Run("wait 2.2", "play Enemy1 stand_shoot");
+		Assert.EndsWith("stand_shoot [isCrouch isReload shoot] volume 1", Line("Enemy1"));
+		Run("play Enemy1 stand_idle", "play Enemy1 stand_shoot");
+		Assert.EndsWith("stand_shoot [isCrouch isReload] volume 1", Line("Enemy1"));
 	}
 
 	[Fact]
@@ -168,8 +179,7 @@ public class MapTests : Play
 		Assert.Null(Find("BFire"));
 		Assert.True(control.isAiming);
 		Assert.True(Get<UISprite>("NearSprite").enabled);
-		Assert.False(Get<SkinnedMeshRenderer>("AWPGun").enabled);
-		Assert.Equal(40f, camera.fieldOfView);
+		Assert.Equal(new[] { "MainCamera field of view 40", "Player sensitivity 0.4", "    AWPGun (mesh hidden)" }, new[] { Line("MainCamera"), Line("Player"), Line("AWPGun") });
 		Run("slide NearToFar 0.65");
 		Assert.Equal(30, PlayerWeapons.fieldOfView);
 		Assert.Equal(0.26f, control.sensitivity, 4);

@@ -107,8 +107,9 @@ public class MenuTests : Play
 	{
 		Run("click BSetting", "wait 0.5", "slide VolumeSlider 0.5", "slide LSlider 0.75", "slide RSlide 0.25");
 		Assert.Equal(new[] { "0.5", "0.7", "0.2" }, new[] { Get<UILabel>("VolumeValue").text, Get<UILabel>("LValue").text, Get<UILabel>("RValue").text });
-		Assert.Equal(0.5f, Get<AudioSource>("Music").volume);
-		Assert.Equal(0.5f, Get<UIButtonSound>("BBack").volume);
+		string shown = Run("show");
+		Assert.Contains("\nMusic volume 0.5\n", shown);
+		Assert.Contains("\n  BBack click volume 0.5\n", shown);
 		Assert.Equal(0.75f, PlayerPrefs.GetFloat("LValue", 0));
 		Run("key Escape", "click BSetting", "wait 0.5");
 		Assert.Equal(0.5f, Get<UIButtonSound>("BSetting").volume);

@@ -65,4 +65,20 @@ public class WelcomeTests : Play
 		Assert.Equal(2, PlayerPrefs.GetInt("blockIDMap2", 0));
 		Assert.Equal("Welcome", Host.sceneName);
 	}
+
+	[Fact]
+	public void TheStartKeepsSavedPrefsInItsFileForTheNextRun()
+	{
+		string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
+		Console.SetIn(new StringReader("click BPlay\nwait 0.5\nclick BPlay\nwait 0.1\nhit Enemy1 200\nwait 3\nhit Enemy2 200\nwait 0.5\nclick BSetting\nwait 0.5\nslide VolumeSlider 0.4\n"));
+		Program.Main(file);
+		MyDefine.nowLevel = 0;
+		MyDefine.volumn = 1;
+		Console.SetIn(new StringReader("click BPlay\nwait 0.5\n"));
+		Program.Main(file);
+		File.Delete(file);
+		Assert.Equal(2, MyDefine.nowLevel);
+		Assert.Equal(0.4f, MyDefine.volumn);
+		Assert.Equal(200, PlayerPrefs.GetInt("money", 0));
+	}
 }
