@@ -57,10 +57,10 @@ public class Enemy : MonoBehaviour
 		{
 			gameObject.GetComponent<EnemyShoot>().SetDamage((int)(18*temp));
 		}
-		// fullLife is not scaled by temp, but hitPoints is, so at wave 1 fullLife is 101 while
-		// hitPoints is (int)(101*0.6) = 60.
-		fullLife = 100 + wave;
-		gameObject.GetComponent<EnemyDamageReceiver>().hitPoints = (int)(fullLife * temp);
+		// temp scales fullLife itself, so the life bar and hitPoints share one value: at wave 1
+		// both are (int)(101*0.6) = 60.
+		fullLife = (int)((100 + wave) * temp);
+		gameObject.GetComponent<EnemyDamageReceiver>().hitPoints = fullLife;
 		// waitTime falls by 0.04 per wave and is floored at 0.1. Wave 5 gives 0.4, and wave 13 and
 		// later give 0.1.
 		float find = 0.6f - wave * 0.04f;
@@ -167,8 +167,7 @@ public class Enemy : MonoBehaviour
 	void Update()
 	{
 		stateInfo = mAnimator.GetCurrentAnimatorStateInfo(0);
-		// The shoot bool is cleared one frame after it is set, and only if a shoot state is
-		// already playing, so the trigger is not held.
+		// The shoot bool is cleared once a shoot state is playing, so the trigger is not held.
 		if (shootOn)
 		{
 			if (
@@ -179,8 +178,8 @@ public class Enemy : MonoBehaviour
 				)
 			{
 				mAnimator.SetBool("shoot", false);
+				shootOn = false;
 			}
-			shootOn = false;
 		}
 		// After death, only the die bools are cleared, once their state plays, so the death
 		// animation does not repeat.
@@ -332,12 +331,12 @@ public class Enemy : MonoBehaviour
 				if (theEnemyTime < findPlayerTime + jumpTimeDelay)
 				{
 					mTransform.Rotate(0, 120 * Time.deltaTime, 0);
-					mTransform.Translate(mTransform.forward * 5 * Time.deltaTime);
+					mTransform.Translate(Vector3.forward * 5 * Time.deltaTime);
 				}
 				else
 				{
 					mTransform.Rotate(0, -120 * Time.deltaTime, 0);
-					mTransform.Translate(mTransform.forward * 6 * Time.deltaTime);
+					mTransform.Translate(Vector3.forward * 6 * Time.deltaTime);
 				}
 			}
 		}

@@ -162,15 +162,14 @@ public class Zombie : MonoBehaviour
         {
             animateID = 5;
         }
-        // The shoot flag is cleared only once the attack state has been entered. Otherwise it
-        // stays set until the cycle reset clears it.
+        // The shoot bool and flag are cleared once the attack state has been entered.
         if (shootOn)
         {
             if (animateID == 4)
             {
                 mAnimator.SetBool("shoot", false);
+                shootOn = false;
             }
-            shootOn = false;
         }
         // Once dying, the die flags are cleared after their state starts so the animation does not
         // retrigger, and all other logic stops.

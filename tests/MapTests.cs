@@ -88,6 +88,10 @@ public class MapTests : Play
 		Find("Enemy2").transform.position = new Vector3(0, 0, 1);
 		Run("send Enemy2 ShootTrue");
 		Assert.Equal(1, Count("player takes 18 damage"));
+		// A zombie's shoot bool is held until its attack state plays.
+		for (int frame = 0; frame < 30 * 40 && !Line("Enemy2").Contains("shoot"); frame++) Host.Step();
+		Run("wait 0.1", "play Enemy2 attack");
+		Assert.DoesNotContain("shoot", Line("Enemy2"));
 	}
 
 	[Fact]
@@ -102,10 +106,13 @@ public class MapTests : Play
 			Host.Step();
 			if (Line("Enemy1").Contains("isReload") != (phase % 2 == 1)) phase++;
 		}
-		Run("wait 2.2", "play Enemy1 stand_shoot");
-		Assert.EndsWith("stand_shoot [isCrouch isReload shoot] volume 1", Line("Enemy1"));
-		Run("play Enemy1 stand_idle", "play Enemy1 stand_shoot");
+		// The shoot bool of a shot in the chase is held until a shoot state plays.
+		Run("wait 2.2");
+		Assert.EndsWith("run [isCrouch isReload shoot] volume 1", Line("Enemy1"));
+		Run("play Enemy1 stand_shoot");
 		Assert.EndsWith("stand_shoot [isCrouch isReload] volume 1", Line("Enemy1"));
+		Run("play Enemy1 stand_idle");
+		Assert.EndsWith("stand_idle [isCrouch isReload shoot] volume 1", Line("Enemy1"));
 	}
 
 	[Fact]
@@ -113,7 +120,7 @@ public class MapTests : Play
 	{
 		EnterMap(1);
 		Run("hit Enemy1 30");
-		Assert.Equal(1 - 30f / 101, Get<UISlider>("LifeBar").sliderValue, 4);
+		Assert.Equal(1 - 30f / 60, Get<UISlider>("LifeBar").sliderValue, 4);
 		Run("hit Enemy1 1500", "hit Enemy1 100");
 		Assert.Equal("+150$", Get<UILabel>("l3").text);
 		Assert.Equal(150, PlayerPrefs.GetInt("money", 0));
