@@ -23,54 +23,54 @@ public class Enemy : MonoBehaviour
 	bool shootOn = false;
 
 	/// <summary>
-	/// Scales stats by wave with a multiplier temp: 0.6 below wave 4, 0.8 for waves 4 to 7, 1 for
+	/// Scales stats by wave with a multiplier: 0.6 below wave 4, 0.8 for waves 4 to 7, 1 for
 	/// 31 to 42, 1.2 above 42, and 0.9 otherwise. For wave 10, hit percentage is
 	/// (int)((15+6.5)*0.9) = 19.
 	/// </summary>
 	public void SetEnemy(int wave)
 	{
-		float temp = 0.9f;
+		float multiplier = 0.9f;
 		if (wave< 4)
 		{
-			temp = 0.6f;
+			multiplier = 0.6f;
 		}
 		else if (wave > 3 && wave < 8)
 		{
-			temp = 0.8f;
+			multiplier = 0.8f;
 		}
 		else if (wave > 30 && wave < 43)
 		{
-			temp = 1f;
+			multiplier = 1f;
 		}
 		else if(wave>42)
 		{
-			temp = 1.2f;
+			multiplier = 1.2f;
 		}
-		gameObject.GetComponent<EnemyShoot>().SetHitPercentage((int)((15+wave *0.65f)*temp));
+		gameObject.GetComponent<EnemyShoot>().SetHitPercentage((int)((15+wave *0.65f)*multiplier));
 		// mapID is still zero when SetEnemy runs from Start unless it was set earlier, because
 		// Start assigns it just before the call.
 		if (mapID > 3)
 		{
-			gameObject.GetComponent<EnemyShoot>().SetDamage((int)(9*temp));
+			gameObject.GetComponent<EnemyShoot>().SetDamage((int)(9*multiplier));
 		}
 		else
 		{
-			gameObject.GetComponent<EnemyShoot>().SetDamage((int)(18*temp));
+			gameObject.GetComponent<EnemyShoot>().SetDamage((int)(18*multiplier));
 		}
-		// temp scales fullLife itself, so the life bar and hitPoints share one value: at wave 1
+		// The multiplier scales fullLife itself, so the life bar and hitPoints share one value: at wave 1
 		// both are (int)(101*0.6) = 60.
-		fullLife = (int)((100 + wave) * temp);
+		fullLife = (int)((100 + wave) * multiplier);
 		gameObject.GetComponent<EnemyDamageReceiver>().hitPoints = fullLife;
 		// waitTime falls by 0.04 per wave and is floored at 0.1. Wave 5 gives 0.4, and wave 13 and
 		// later give 0.1.
-		float find = 0.6f - wave * 0.04f;
-		if (find < 0.1f)
+		float time = 0.6f - wave * 0.04f;
+		if (time < 0.1f)
 		{
-			find = 0.1f;
+			time = 0.1f;
 		}
-		gameObject.GetComponent<EnemyShoot>().waitTime = find;
-		viewRange = (int)((30 + wave * 2) * temp);
-		viewAngle = (int)((35 + wave) *temp);
+		gameObject.GetComponent<EnemyShoot>().waitTime = time;
+		viewRange = (int)((30 + wave * 2) * multiplier);
+		viewAngle = (int)((35 + wave) *multiplier);
 		// The shot interval falls by 0.015 per wave and is floored at 0.5 seconds. Wave 20 gives
 		// 1.9.
 		OneShootTime = 2.2f - wave * 0.015f;
@@ -81,12 +81,12 @@ public class Enemy : MonoBehaviour
 		rotateDistance = 30+wave*3;
 		// The stand phase lasts 12-0.3*wave seconds with a floor of 2. Wave 10 gives 9, and wave
 		// 34 and later give 2.
-		find = 12-0.3f*wave;
-		if (find < 2)
+		time = 12-0.3f*wave;
+		if (time < 2)
 		{
-			find = 2;
+			time = 2;
 		}
-		standTimeDelay = find;
+		standTimeDelay = time;
 	}
 
 	// Use this for initialization

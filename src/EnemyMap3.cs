@@ -26,42 +26,42 @@ public class EnemyMap3 : MonoBehaviour
 
 	public void SetEnemy(int wave)
 	{
-		float temp = 0.9f;
+		float multiplier = 0.9f;
 		if (wave < 4)
 		{
-			temp = 0.6f;
+			multiplier = 0.6f;
 		}
 		else if (wave > 3 && wave < 8)
 		{
-			temp = 0.8f;
+			multiplier = 0.8f;
 		}
 		else if (wave > 30 && wave < 40)
 		{
-			temp = 1f;
+			multiplier = 1f;
 		}
 		else if (wave > 40)
 		{
-			temp = 1.2f;
+			multiplier = 1.2f;
 		}
-		gameObject.GetComponent<EnemyShoot>().SetHitPercentage((int)((25 + wave *0.7f)* temp));
+		gameObject.GetComponent<EnemyShoot>().SetHitPercentage((int)((25 + wave *0.7f)* multiplier));
 		if (mapID > 3)
 		{
-			gameObject.GetComponent<EnemyShoot>().SetDamage((int)(9 * temp));
+			gameObject.GetComponent<EnemyShoot>().SetDamage((int)(9 * multiplier));
 		}
 		else
 		{
-			gameObject.GetComponent<EnemyShoot>().SetDamage((int)(18 * temp));
+			gameObject.GetComponent<EnemyShoot>().SetDamage((int)(18 * multiplier));
 		}
-		// Here temp scales fullLife itself, so the life bar and hitPoints share one value. Waves
+		// Here the multiplier scales fullLife itself, so the life bar and hitPoints share one value. Waves
 		// 40 and below 4 use different cut points than in Enemy.
-		fullLife = (int)((100 + wave) * temp);
+		fullLife = (int)((100 + wave) * multiplier);
 		gameObject.GetComponent<EnemyDamageReceiver>().hitPoints = fullLife;
-		float find = 0.5f - wave * 0.04f;
-		if (find < 0.1f)
+		float time = 0.5f - wave * 0.04f;
+		if (time < 0.1f)
 		{
-			find = 0.1f;
+			time = 0.1f;
 		}
-		gameObject.GetComponent<EnemyShoot>().waitTime = find;
+		gameObject.GetComponent<EnemyShoot>().waitTime = time;
 		viewAngle = 35 + wave;
 		OneShootTime = 2.2f - wave * 0.02f;
 		if (OneShootTime < 0.5f)

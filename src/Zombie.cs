@@ -59,19 +59,19 @@ public class Zombie : MonoBehaviour
     /// </summary>
     public void SetEnemy(int wave)
     {
-        float xishu=0.9f;
+        float multiplier=0.9f;
         if (wave < 4)
-            xishu = 0.6f;
+            multiplier = 0.6f;
         else if (wave > 3 && wave < 8)
-            xishu = 0.8f;
+            multiplier = 0.8f;
         else if (wave > 30 && wave < 43)
-            xishu = 1.0f;
+            multiplier = 1.0f;
         else if (wave > 42)
-            xishu = 1.2f;
+            multiplier = 1.2f;
         // Example, wave 10: damage (20 * 0.9) = 18, fullLife (200 * 0.9) = 180, OneShootTime 2.05,
         // stand delay 2.5.
-        damage = (int)((10 + wave) * xishu);
-        fullLife=(int)((100+wave*10)*xishu);
+        damage = (int)((10 + wave) * multiplier);
+        fullLife=(int)((100+wave*10)*multiplier);
         // Life is capped at 300, and the damage receiver's hit points are kept equal to it.
         if (fullLife > 300)
             fullLife = 300;
