@@ -9,7 +9,7 @@ public class BMore : MonoBehaviour {
 		// This works only on Android; other platforms have no Java class.
 		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-		string packge = jo.Call<string>("getPackageName");
+		jo.Call<string>("getPackageName");
 
 		MyDefine.isBack = false;
 

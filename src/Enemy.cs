@@ -108,11 +108,9 @@ public class Enemy : MonoBehaviour
 		theOther1 = GameObject.Find("Target1").transform;
 		theOther2 = GameObject.Find("Target6").transform;
 		theOther3 = GameObject.Find("Target5").transform;
-		int seed = Random.Range(0, 2);
-		if (seed == 0)
+		if (Random.Range(0, 2) == 0)
 		{
-			int seed1 = Random.Range(0, 2);
-			if (seed1 == 0)
+			if (Random.Range(0, 2) == 0)
 			{
 				theOther = theOther0;
 			}
@@ -123,8 +121,7 @@ public class Enemy : MonoBehaviour
 		}
 		else
 		{
-			int seed2 = Random.Range(0, 2);
-			if (seed2 == 0)
+			if (Random.Range(0, 2) == 0)
 			{
 				theOther = theOther2;
 			}
@@ -422,8 +419,7 @@ public class Enemy : MonoBehaviour
 		{
 			if (thePlayerTransform.position.z > -67)
 			{
-				int seed = Random.Range(0, 2);
-				if (seed == 0)
+				if (Random.Range(0, 2) == 0)
 				{
 					theOther = theOther0;
 				}
@@ -434,8 +430,7 @@ public class Enemy : MonoBehaviour
 			}
 			else
 			{
-				int seed = Random.Range(0, 2);
-				if (seed == 0)
+				if (Random.Range(0, 2) == 0)
 				{
 					theOther = theOther1;
 				}
@@ -449,8 +444,7 @@ public class Enemy : MonoBehaviour
 		{
 			if (thePlayerTransform.position.z > -67)
 			{
-				int seed = Random.Range(0, 2);
-				if (seed == 0)
+				if (Random.Range(0, 2) == 0)
 				{
 					theOther = theOther1;
 				}
@@ -461,8 +455,7 @@ public class Enemy : MonoBehaviour
 			}
 			else
 			{
-				int seed = Random.Range(0, 2);
-				if (seed == 0)
+				if (Random.Range(0, 2) == 0)
 				{
 					theOther = theOther0;
 				}
@@ -526,10 +519,8 @@ public class Enemy : MonoBehaviour
 		Vector2 objectForward = new Vector2(theFirePositionTransform.forward.x, theFirePositionTransform.forward.z);
 		//find the angle to the target. 
 		float angleToTarget = Vector2.Angle(targetDirection, objectForward);
-		//find the distance to the target. 
-		float distanceToTarget = dis;
 		//if the distance and angle are within range...
-		if (distanceToTarget < viewRange && Mathf.Abs(angleToTarget) < viewAngle / 2.0f)
+		if (dis < viewRange && Mathf.Abs(angleToTarget) < viewAngle / 2.0f)
 		{
 			//cast a line from the object to the target and check to see if it collides. 
 			if (Physics.Linecast(transform.position, thePlayerTransform.position, blocksVision) == false)

@@ -170,14 +170,12 @@ public class MyAim : MonoBehaviour
             return;
         }
 		float fieldOV=60;
-		float standredSen=0.5f;
 		if (selectdGun == "AWP") {
 			// Example: value 0.65 gives 40 - 28.57 * 0.35 = 30 degrees, and sensitivity 0.4 * (1.3
 			// - 0.65) = 0.26.
 			fieldOV = awpFar-scaleAwp*(value-0.3f);
 			silderValueLastWap=value;
-			standredSen=awpStandardSensivity;
-			rightControl.SetSensitivety(standredSen*(1.3f-value));
+			rightControl.SetSensitivety(awpStandardSensivity*(1.3f-value));
 					}
 		// The int cast truncates the field of view toward zero.
 		SetFieldOfView((int)fieldOV);

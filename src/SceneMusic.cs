@@ -19,6 +19,6 @@ public class SceneMusic : MonoBehaviour {
 	{
 		AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject activity = up.GetStatic<AndroidJavaObject>("currentActivity");
-		string pkgName = activity.Call<string>("getPackageName");
+		activity.Call<string>("getPackageName");
 	}
 }
