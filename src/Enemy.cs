@@ -537,11 +537,11 @@ public class Enemy : MonoBehaviour
 
 	void RotateTo()
 	{
-		Vector3 oldEngleAngle = mTransform.eulerAngles;
+		Vector3 oldEulerAngles = mTransform.eulerAngles;
 		mTransform.LookAt(thePlayerTransform);
 		float targetAngle = mTransform.eulerAngles.y;
 		float maxSpeed = mRotSpeed*Time.deltaTime;
-		float newAngle = Mathf.MoveTowardsAngle(oldEngleAngle.y, targetAngle, maxSpeed);
+		float newAngle = Mathf.MoveTowardsAngle(oldEulerAngles.y, targetAngle, maxSpeed);
 		mTransform.eulerAngles = new Vector3(0, newAngle, 0);
 	}
 

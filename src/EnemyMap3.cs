@@ -80,18 +80,18 @@ public class EnemyMap3 : MonoBehaviour
 		mAgent = mTransform.GetComponent<NavMeshAgent>();
 		mAnimator = GetComponent<Animator>();
 		theLifeBarPosTransform = mTransform.FindChild("LifeBarPos").transform;
-		GameObject[] obj0;
-		obj0 = GameObject.FindGameObjectsWithTag("TargetHide");
-		targetsHide = new Transform[obj0.Length];
-		for (int i = 0; i < obj0.Length; i++)
+		GameObject[] points;
+		points = GameObject.FindGameObjectsWithTag("TargetHide");
+		targetsHide = new Transform[points.Length];
+		for (int i = 0; i < points.Length; i++)
 		{
-			targetsHide[i] = obj0[i].transform;
+			targetsHide[i] = points[i].transform;
 		}
-		obj0 = GameObject.FindGameObjectsWithTag("TargetShoot");
-		targetShoot = new Transform[obj0.Length];
-		for (int i = 0; i < obj0.Length; i++)
+		points = GameObject.FindGameObjectsWithTag("TargetShoot");
+		targetShoot = new Transform[points.Length];
+		for (int i = 0; i < points.Length; i++)
 		{
-			targetShoot[i] = obj0[i].transform;
+			targetShoot[i] = points[i].transform;
 		}
 		// This is a placeholder. The hide phase ends when the agent arrives.
 		findHideTime = 1000;
@@ -401,11 +401,11 @@ public class EnemyMap3 : MonoBehaviour
 
 	void RotateTo()
 	{
-		Vector3 oldEngleAngle = mTransform.eulerAngles;
+		Vector3 oldEulerAngles = mTransform.eulerAngles;
 		mTransform.LookAt(thePlayerTransform);
 		float targetAngle = mTransform.eulerAngles.y;
 		float maxSpeed = mRotSpeed * Time.deltaTime;
-		float newAngle = Mathf.MoveTowardsAngle(oldEngleAngle.y, targetAngle, maxSpeed);
+		float newAngle = Mathf.MoveTowardsAngle(oldEulerAngles.y, targetAngle, maxSpeed);
 		mTransform.eulerAngles = new Vector3(0, newAngle, 0);
 	}
 

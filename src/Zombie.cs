@@ -383,14 +383,14 @@ public class Zombie : MonoBehaviour
     }
     void RotateTo()
     {
-        Vector3 targetAngle = mTransform.eulerAngles;
+        Vector3 oldEulerAngles = mTransform.eulerAngles;
         mTransform.LookAt(thePlayerTransform);
-        float curAngle = mTransform.eulerAngles.y;
+        float targetAngle = mTransform.eulerAngles.y;
         float rotAngle = mRotSpeed * Time.deltaTime;
 
         // LookAt is used only to find the target yaw. The turn from the old yaw is limited to
         // mRotSpeed degrees per second, and pitch and roll are zeroed.
-        float toAngle = Mathf.MoveTowardsAngle(targetAngle.y, curAngle, rotAngle);
+        float toAngle = Mathf.MoveTowardsAngle(oldEulerAngles.y, targetAngle, rotAngle);
         mTransform.eulerAngles = new Vector3(0, toAngle, 0);
     }
     void Hit(float cut)
