@@ -25,7 +25,7 @@ public class ButtonDownUp : MonoBehaviour {
 		else {
 			if(blocksListID == 0)
 				return;
-			map.ShowLastBlockList();
+			map.ShowPrevBlockList();
 			blocksListID --;
 		}
 		// Prev is hidden on the first page and Next on the last page, as MapPanelButtons.Click does.

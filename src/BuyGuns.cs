@@ -8,7 +8,7 @@ public class BuyGuns : MonoBehaviour {
 
 
 	private int gunType;
-	private int gun;
+	private int gunBit;
 	private string gunName;
 
 	// Use this for initialization
@@ -17,28 +17,28 @@ public class BuyGuns : MonoBehaviour {
 		gunType = PlayerPrefs.GetInt("gunType", 0);
 		if(gameObject.name == "Gun1") {
 			price = 4000;
-			gun = 1;
+			gunBit = 1;
 			gunName = "M16A2";
 			if((gunType>>0 & 1) == 1) 
 				hasTheGun = true;
 		}
 		else if(gameObject.name == "Gun2") {
 			price = 10000;
-			gun = 2;
+			gunBit = 2;
 			gunName = "W066";
 			if((gunType>>1 & 1) == 1) 
 				hasTheGun = true;
 		}
 		else if(gameObject.name == "Gun3") {
 			price = 20000;
-			gun = 4;
+			gunBit = 4;
 			gunName = "M870";
 			if((gunType>>2 & 1) == 1) 
 				hasTheGun = true;
 		}
 		else if(gameObject.name == "Gun4") {
 			price = 20000;
-			gun = 8;
+			gunBit = 8;
 			gunName = "Barrett";
 			if((gunType>>3 & 1) == 1) 
 				hasTheGun = true;
@@ -60,7 +60,7 @@ public class BuyGuns : MonoBehaviour {
 			hasTheGun = true;
 			// Adds the bit; this is correct only while hasTheGun keeps the same bit from being
 			// added twice, as 1 + 1 would give 2.
-			PlayerPrefs.SetInt("gunType", PlayerPrefs.GetInt("gunType", 0) + gun);
+			PlayerPrefs.SetInt("gunType", PlayerPrefs.GetInt("gunType", 0) + gunBit);
 			notice.Show("You get " + gunName);
 		}
 		else {

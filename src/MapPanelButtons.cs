@@ -10,7 +10,7 @@ public class MapPanelButtons : MonoBehaviour {
 	/// <summary>
 	/// Levels per page; level 16 gives page (16 - 1) / 15 = 1.
 	/// </summary>
-	private int blocksOneTime = 15;
+	private int blocksPerPage = 15;
 	private int blocksListID;
 	private bool isShow = false;
 	public GameObject[] blocksList;
@@ -45,7 +45,7 @@ public class MapPanelButtons : MonoBehaviour {
 			// buttons hidden.
 			if(mapID < 4) {
 				blockIDMap = PlayerPrefs.GetInt("blockIDMap" + mapID, 1);
-				blocksListID = (blockIDMap - 1) / blocksOneTime;
+				blocksListID = (blockIDMap - 1) / blocksPerPage;
 				ButtonDownUp.blocksListID = blocksListID;
 				ShowBlocksToSelect();
 				// nowLevel must be set here so Play can tell whether a level exists.
@@ -74,11 +74,11 @@ public class MapPanelButtons : MonoBehaviour {
 
 		// blocksListID must index blocksList, so the array needs at least three pages for maps 1
 		// to 3.
-		GameObject t = (GameObject) Instantiate(blocksList[blocksListID]);
-		t.transform.parent = gameObject.transform.parent;
-		t.transform.localPosition = new Vector3(0f, 0f, 0f);
-		t.transform.localScale = new Vector3(1f, 1f ,1f);
-		t.name = "blocksToSelect";
+		GameObject blocks = (GameObject) Instantiate(blocksList[blocksListID]);
+		blocks.transform.parent = gameObject.transform.parent;
+		blocks.transform.localPosition = new Vector3(0f, 0f, 0f);
+		blocks.transform.localScale = new Vector3(1f, 1f ,1f);
+		blocks.name = "blocksToSelect";
 	}
 
 	/// <summary>
@@ -94,7 +94,7 @@ public class MapPanelButtons : MonoBehaviour {
 		isShow = true;
 	}
 
-	public void ShowLastBlockList() {
+	public void ShowPrevBlockList() {
 		if(blocksListID == 0)
 			return;
 		Destroy(GameObject.Find("blocksToSelect"));
@@ -155,7 +155,7 @@ public class MapPanelButtons : MonoBehaviour {
 		if(mapID < 4) {
 			MyDefine.nowLevel = PlayerPrefs.GetInt ("blockIDMap" + mapID, 1);
 			blockIDMap = PlayerPrefs.GetInt ("blockIDMap" + mapID, 1);
-			blocksListID = (blockIDMap - 1) / blocksOneTime;
+			blocksListID = (blockIDMap - 1) / blocksPerPage;
 			// The page is shared so the page buttons start from the same index.
 			ButtonDownUp.blocksListID = blocksListID;
 			Destroy(GameObject.Find("blocksToSelect"));

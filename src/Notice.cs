@@ -17,14 +17,14 @@ public class Notice : MonoBehaviour {
 		gameObject.GetComponent<UILabel>().text = s;
 
 		isShow = true;
-		t = 0;
+		theTime = 0;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		if(isShow) {
-			t += Time.deltaTime;
-			if(t > showTime) {
+			theTime += Time.deltaTime;
+			if(theTime > showTime) {
 				gameObject.GetComponent<UILabel>().enabled = false;
 				isShow = false;
 			}
@@ -32,6 +32,6 @@ public class Notice : MonoBehaviour {
 	}
 
 	private bool isShow;
-	private float t;
+	private float theTime;
 	private float showTime = 1f;
 }
