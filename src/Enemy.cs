@@ -96,12 +96,12 @@ public class Enemy : MonoBehaviour
 
 		// This needs a tagged Player with children named theTarget and theTarget1, or Start
 		// throws.
-		thePlayerTransform = GameObject.FindGameObjectWithTag("Player").transform.FindChild("theTarget").transform;
-		theTarget1Transfrom = GameObject.FindGameObjectWithTag("Player").transform.FindChild("theTarget1").transform;
+		thePlayerTransform = GameObject.FindGameObjectWithTag("Player").transform.FindChild("theTarget");
+		theTarget1Transfrom = GameObject.FindGameObjectWithTag("Player").transform.FindChild("theTarget1");
 		mAgent = mTransform.GetComponent<NavMeshAgent>();
 		mAnimator = GetComponent<Animator>();
 		theLevel = GameObject.FindGameObjectWithTag("Level").GetComponent<Level>();
-		theLifeBarPosTransform = mTransform.FindChild("LifeBarPos").transform;
+		theLifeBarPosTransform = mTransform.FindChild("LifeBarPos");
 		
 		// The four cover points are found by object name, so they must exist in the scene.
 		theOther0 = GameObject.Find("Target2").transform;
@@ -571,7 +571,7 @@ public class Enemy : MonoBehaviour
 
 		gameObject.audio.PlayOneShot(hitSound);
 		// The life bar receives the fraction before the hit and the fraction lost.
-		theLevel.SetEnemyLifeBar((life * 1f / fullLife), cut/ fullLife, theLifeBarPosTransform);
+		theLevel.SetEnemyLifeBar(life / fullLife, cut/ fullLife, theLifeBarPosTransform);
 		life -= cut;
 	}
 

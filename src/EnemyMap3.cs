@@ -75,11 +75,11 @@ public class EnemyMap3 : MonoBehaviour
 	void Start()
 	{
 		mTransform = gameObject.transform;
-		thePlayerTransform = GameObject.FindGameObjectWithTag("Player").transform.FindChild("theTarget").transform;
-		theTarget1Transfrom = GameObject.FindGameObjectWithTag("Player").transform.FindChild("theTarget1").transform;
+		thePlayerTransform = GameObject.FindGameObjectWithTag("Player").transform.FindChild("theTarget");
+		theTarget1Transfrom = GameObject.FindGameObjectWithTag("Player").transform.FindChild("theTarget1");
 		mAgent = mTransform.GetComponent<NavMeshAgent>();
 		mAnimator = GetComponent<Animator>();
-		theLifeBarPosTransform = mTransform.FindChild("LifeBarPos").transform;
+		theLifeBarPosTransform = mTransform.FindChild("LifeBarPos");
 		GameObject[] points;
 		points = GameObject.FindGameObjectsWithTag("TargetHide");
 		targetsHide = new Transform[points.Length];
@@ -429,7 +429,7 @@ public class EnemyMap3 : MonoBehaviour
 	{
 
 		gameObject.audio.PlayOneShot(hitSound);
-		Level.theLevel.SetEnemyLifeBar((life * 1f / fullLife), cut / fullLife, theLifeBarPosTransform);
+		Level.theLevel.SetEnemyLifeBar(life / fullLife, cut / fullLife, theLifeBarPosTransform);
 		life -= cut;
 	}
 

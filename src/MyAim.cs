@@ -76,13 +76,13 @@ public class MyAim : MonoBehaviour
             rightControl.isAiming = true;
             for (int i = 0; i != buttonsDisabledWhenAiming.Length; ++i)
             {
-                buttonsDisabledWhenAiming[i].gameObject.SetActive(false);
+                buttonsDisabledWhenAiming[i].SetActive(false);
 
             }
             // The add-life button is only toggled on maps above 3.
             if (MyDefine.mapID > 3)
             {
-                buttonAddLife.gameObject.SetActive(false);
+                buttonAddLife.SetActive(false);
             }
         }
         if (selectdGun == "AWP")
@@ -121,11 +121,11 @@ public class MyAim : MonoBehaviour
             rightControl.isAiming = false;
             for (int i = 0; i != buttonsDisabledWhenAiming.Length; ++i)
             {
-                buttonsDisabledWhenAiming[i].gameObject.SetActive(true);
+                buttonsDisabledWhenAiming[i].SetActive(true);
             }
             if (MyDefine.mapID>3)
             {
-                buttonAddLife.gameObject.SetActive(true);
+                buttonAddLife.SetActive(true);
             }
         }
         if (selectdGun == "AWP")

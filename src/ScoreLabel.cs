@@ -29,7 +29,7 @@ public class ScoreLabel : MonoBehaviour {
         labelPosNGUI.x = -400 + labelPosNGUI.x * screenWidthR;
         labelPosNGUI.y = -240 + labelPosNGUI.y * screenHeightR;
         theLabel = (Transform)Instantiate(coinLabel);
-        theLabel.parent = thePanel.transform;
+        theLabel.parent = thePanel;
         theLabel.localScale = new Vector3(1, 1, 1);
         theLabel.localPosition = labelPosNGUI;
         theLabel.gameObject.name = name;

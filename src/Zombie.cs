@@ -91,12 +91,12 @@ public class Zombie : MonoBehaviour
         mTransform = gameObject.transform;
         // Requires a Player-tagged object with a "theTarget" child. All distances to the player
         // are measured to that child.
-        thePlayerTransform = GameObject.FindGameObjectWithTag("Player").transform.FindChild("theTarget").transform;
+        thePlayerTransform = GameObject.FindGameObjectWithTag("Player").transform.FindChild("theTarget");
         mAgent = mTransform.GetComponent<NavMeshAgent>();
         mAgent.stoppingDistance = stopDis;
         mAnimator = GetComponent<Animator>();
         theLevel = GameObject.FindGameObjectWithTag("Level").GetComponent<Level>();
-        theLifeBarPosTransform = mTransform.FindChild("LifeBarPos").transform;
+        theLifeBarPosTransform = mTransform.FindChild("LifeBarPos");
         {
             theOther0 = GameObject.Find("Target2").transform;
             theOther1 = GameObject.Find("Target1").transform;
@@ -398,7 +398,7 @@ public class Zombie : MonoBehaviour
         audio.PlayOneShot(hitSound);
         // The life bar gets the fraction before the hit and the fraction removed. At 180 of 180
         // with a cut of 45, that is 1.0 and 0.25.
-        theLevel.SetEnemyLifeBar(life * 1.0f / fullLife, cut / fullLife, theLifeBarPosTransform);
+        theLevel.SetEnemyLifeBar(life / fullLife, cut / fullLife, theLifeBarPosTransform);
         life -= cut;
     }
     private void LevelUp()

@@ -70,8 +70,6 @@ namespace UnityEngine
 			if (inScene) Host.roots.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
-
 		public bool activeSelf { get { return active; } }
 
 		public bool activeInHierarchy
