@@ -47,8 +47,7 @@ public class Enemy : MonoBehaviour
 			multiplier = 1.2f;
 		}
 		gameObject.GetComponent<EnemyShoot>().SetHitPercentage((int)((15+wave *0.65f)*multiplier));
-		// mapID is still zero when SetEnemy runs from Start unless it was set earlier, because
-		// Start assigns it just before the call.
+		// Start sets mapID just before it calls SetEnemy.
 		if (mapID > 3)
 		{
 			gameObject.GetComponent<EnemyShoot>().SetDamage((int)(9*multiplier));
