@@ -56,8 +56,8 @@ public class Enemy : MonoBehaviour
 		{
 			gameObject.GetComponent<EnemyShoot>().SetDamage((int)(18*multiplier));
 		}
-		// The multiplier scales fullLife itself, so the life bar and hitPoints share one value: at wave 1
-		// both are (int)(101*0.6) = 60.
+		// The multiplier scales fullLife itself, so the life bar and hitPoints share one value: at
+		// wave 1 both are (int)(101*0.6) = 60.
 		fullLife = (int)((100 + wave) * multiplier);
 		gameObject.GetComponent<EnemyDamageReceiver>().hitPoints = fullLife;
 		// waitTime falls by 0.04 per wave and is floored at 0.1. Wave 5 gives 0.4, and wave 13 and

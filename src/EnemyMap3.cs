@@ -52,8 +52,8 @@ public class EnemyMap3 : MonoBehaviour
 		{
 			gameObject.GetComponent<EnemyShoot>().SetDamage((int)(18 * multiplier));
 		}
-		// Here the multiplier scales fullLife itself, so the life bar and hitPoints share one value. Waves
-		// 40 and below 4 use different cut points than in Enemy.
+		// Here the multiplier scales fullLife itself, so the life bar and hitPoints share one value.
+		// Waves 40 and below 4 use different cut points than in Enemy.
 		fullLife = (int)((100 + wave) * multiplier);
 		gameObject.GetComponent<EnemyDamageReceiver>().hitPoints = fullLife;
 		float time = 0.5f - wave * 0.04f;
